@@ -1,0 +1,54 @@
+using System;
+using UnityEngine;
+[System.Serializable]
+public class Menu : MonoBehaviour
+{
+	public virtual void Start ()
+	{
+		int x = 0;
+		Rect inset = guiTexture.pixelInset;
+		inset.x = x;
+		guiTexture.pixelInset = inset;
+		int y = 0;
+		inset = guiTexture.pixelInset;
+		inset.y = y;
+		guiTexture.pixelInset = inset;
+		int sw = Screen.width;
+		inset = guiTexture.pixelInset;
+		inset.width = sw;
+		guiTexture.pixelInset = inset;
+		int sh = Screen.height;
+		inset = guiTexture.pixelInset;
+		inset.height = sh;
+		guiTexture.pixelInset = inset;
+		// Labels follow the language picked in FondoIdioma; 0 is Spanish.
+		if (VariablesGlobales.idioma == 0){
+			s1 = "COMENZAR";
+			s3 = "SALIR";
+		}
+		else{
+			s1 = "START";
+			s3 = "EXIT";
+		
+		}		
+	}
+	public virtual void Update ()
+	{		
+	}
+	internal string s1;
+	internal string s3;
+	public virtual void OnGUI(){
+		// Start button: on 1920x1080 it sits at x=960+192=1152 and y=1080-648=432.
+		if (GUI.Button(new Rect(Screen.width/2+ Screen.width/10, Screen.height-Screen.height/10*6,Screen.width/3,Screen.height/10), s1))          
+			Application.LoadLevel("ElNivel");
+		// Exit button just below the middle: y=540+54=594 on a 1080 high screen.
+		if (GUI.Button(new Rect(Screen.width/2, Screen.height/2+ Screen.height/20,Screen.width/3,Screen.height/10), s3))
+			Application.Quit();
+	}
+    
+    
+    	public virtual void  Main (  )
+    	{
+    		
+    	}
+}

@@ -1,0 +1,27 @@
+using System;
+using UnityEngine;
+[System.Serializable]
+public class PC_en : MonoBehaviour
+{
+	public Texture textura_en;
+	public virtual void  Start (  )
+	{
+		if (VariablesGlobales.idioma == 1){
+            		int i = 0;			
+			for (i = 0; i < renderer.materials.Length ; i++){
+				Material o = renderer.materials[i];
+				// Materials read through renderer.materials carry the " (Instance)" suffix, so the
+				// match needs it.
+				if (o.name == "VIstaScreenS (Instance)")
+					o.mainTexture = textura_en;
+			}	
+		}
+	}
+	public virtual void  Update (  )
+	{
+	}
+	public virtual void  Main (  )
+	{
+		
+	}
+}
