@@ -21,22 +21,16 @@ public class JuegoTests
 		VariablesGlobales.yaCayoPuertita = false;
 	}
 
-	static void Frames (int n)
-	{
-		for (int i = 0; i < n; i++)
-			Engine.Frame ();
-	}
-
-	static GameObject Con<T> (string name) where T : Component, new()
-	{
-		GameObject g = new GameObject (name);
-		g.AddComponent<T> ();
-		return g;
-	}
-
 	static GameObject Gato ()
 	{
-		return Con<Collider> ("Gato");
+		return new GameObject ("Gato", typeof (Collider));
+	}
+
+	static void Tecla (KeyCode key)
+	{
+		Engine.Press (key);
+		Engine.Frame ();
+		Engine.Release (key);
 	}
 
 	static void Entrar (GameObject zona, GameObject quien, string mensaje = "OnTriggerEnter")
@@ -46,14 +40,13 @@ public class JuegoTests
 
 	static FondoIdioma PantallaDeIdioma ()
 	{
-		GameObject fondo = Con<GUITexture> ("FondoIdioma");
-		fondo.AddComponent<HideCurso> ();
+		GameObject fondo = new GameObject ("FondoIdioma", typeof (GUITexture), typeof (HideCurso));
 		return fondo.AddComponent<FondoIdioma> ();
 	}
 
 	static Menu PantallaDeMenu ()
 	{
-		return Con<GUITexture> ("Menu").AddComponent<Menu> ();
+		return new GameObject ("Menu", typeof (GUITexture)).AddComponent<Menu> ();
 	}
 
 	static MensajeObjeto ZonaDeMensaje (GameObject gato, GameObject panel)
@@ -63,9 +56,9 @@ public class JuegoTests
 		zona.textura_en = new Texture ();
 		zona.objetoMensaje = panel;
 		zona.personaje = gato.transform;
-		zona.sonido1 = Con<AudioSource> ("Miau1");
-		zona.sonido2 = Con<AudioSource> ("Miau2");
-		zona.sonido3 = Con<AudioSource> ("Miau3");
+		zona.sonido1 = new GameObject ("Miau1", typeof (AudioSource));
+		zona.sonido2 = new GameObject ("Miau2", typeof (AudioSource));
+		zona.sonido3 = new GameObject ("Miau3", typeof (AudioSource));
 		return zona;
 	}
 
@@ -73,9 +66,8 @@ public class JuegoTests
 	{
 		Terminar fin = new GameObject ("Fin").AddComponent<Terminar> ();
 		fin.personaje = gato;
-		fin.fondoNegro = Con<GUITexture> ("FondoNegro");
-		fin.fondoNegro.AddComponent<FondoNegro> ();
-		fin.imagenFinal = Con<GUITexture> ("ImagenFinal");
+		fin.fondoNegro = new GameObject ("FondoNegro", typeof (GUITexture), typeof (FondoNegro));
+		fin.imagenFinal = new GameObject ("ImagenFinal", typeof (GUITexture));
 		fin.imagenFinal.guiTexture.enabled = false;
 		fin.imagenFinal.guiTexture.texture = new Texture ();
 		fin.imagenFinal_en = new Texture ();
@@ -84,7 +76,7 @@ public class JuegoTests
 
 	static PC_en Computadora (Texture pantalla)
 	{
-		GameObject pc = Con<Renderer> ("PC");
+		GameObject pc = new GameObject ("PC", typeof (Renderer));
 		pc.renderer.sharedMaterials = new[] { new Material { name = "Carcasa" }, new Material { name = "VIstaScreenS", mainTexture = pantalla } };
 		PC_en script = pc.AddComponent<PC_en> ();
 		script.textura_en = new Texture ();
@@ -96,11 +88,11 @@ public class JuegoTests
 	{
 		FondoIdioma fondo = PantallaDeIdioma ();
 		VariablesGlobales.idioma = 0;
-		Frames (1);
+		Engine.Frame ();
 		Assert.Equal (new Rect (0, 0, 1920, 1080), fondo.guiTexture.pixelInset);
 		Assert.False (Screen.showCursor);
 		Engine.Click (960, 300);
-		Frames (1);
+		Engine.Frame ();
 		Assert.Equal (1, VariablesGlobales.idioma);
 		Assert.Equal ("Menu", Application.loadedLevelName);
 	}
@@ -109,23 +101,22 @@ public class JuegoTests
 	public void ElMenuSaleYComienzaElNivel ()
 	{
 		Menu menu = PantallaDeMenu ();
-		Frames (1);
+		Engine.Frame ();
 		Assert.Equal (new Rect (0, 0, 1920, 1080), menu.guiTexture.pixelInset);
 		Assert.Equal (("START", "EXIT"), (menu.s1, menu.s3));
 		Engine.Click (1000, 650);
-		Frames (1);
+		Engine.Frame ();
 		Assert.False (Application.isPlaying);
 		Engine.Click (1200, 480);
-		Frames (1);
+		Engine.Frame ();
 		Assert.Equal ("ElNivel", Application.loadedLevelName);
 	}
 
 	[Fact]
 	public void FPSMuestraElPromedioCadaIntervalo ()
 	{
-		GameObject texto = Con<GUIText> ("FPS");
-		texto.AddComponent<FPS> ();
-		Frames (31);
+		GameObject texto = new GameObject ("FPS", typeof (GUIText), typeof (FPS));
+		Engine.Frame (31);
 		Assert.Equal ("60.00", texto.guiText.text);
 	}
 
@@ -136,7 +127,7 @@ public class JuegoTests
 		TextWriter antes = Console.Out;
 		Console.SetOut (salida);
 		FPS fps = new GameObject ("FPS").AddComponent<FPS> ();
-		Frames (2);
+		Engine.Frame (2);
 		Console.SetOut (antes);
 		Assert.Contains ("needs a GUIText", salida.ToString ());
 		Assert.False (fps.enabled);
@@ -146,33 +137,27 @@ public class JuegoTests
 	public void ConEMaullaUnoDeLosTresSonidos ()
 	{
 		Maullar gato = new GameObject ("Gato").AddComponent<Maullar> ();
-		GameObject[] sonidos = { gato.sonido1 = Con<AudioSource> ("1"), gato.sonido2 = Con<AudioSource> ("2"), gato.sonido3 = Con<AudioSource> ("3") };
-		Frames (1);
-		Engine.Press (KeyCode.E);
-		Frames (2);
-		Engine.Release (KeyCode.E);
+		GameObject[] sonidos = { gato.sonido1 = new GameObject ("1", typeof (AudioSource)), gato.sonido2 = new GameObject ("2", typeof (AudioSource)), gato.sonido3 = new GameObject ("3", typeof (AudioSource)) };
+		Engine.Frame ();
+		Tecla (KeyCode.E);
 		Assert.Single (sonidos, s => s.audio.isPlaying);
 	}
 
 	[Fact]
 	public void ConControlIzquierdoAtacaConLaPatita ()
 	{
-		GameObject gato = Con<Animation> ("Gato");
-		gato.AddComponent<AtacarPatita> ();
-		Frames (1);
+		GameObject gato = new GameObject ("Gato", typeof (Animation), typeof (AtacarPatita));
+		Engine.Frame ();
 		Assert.False (gato.animation.isPlaying);
-		Engine.Press (KeyCode.LeftControl);
-		Frames (1);
-		Engine.Release (KeyCode.LeftControl);
+		Tecla (KeyCode.LeftControl);
 		Assert.True (gato.animation.isPlaying);
 	}
 
 	[Fact]
 	public void UnGolpeDeCostadoEmpujaElCuerpo ()
 	{
-		GameObject gato = Con<PushObjects> ("Gato");
-		GameObject caja = Con<Rigidbody> ("Caja");
-		caja.AddComponent<Collider> ();
+		GameObject gato = new GameObject ("Gato", typeof (PushObjects));
+		GameObject caja = new GameObject ("Caja", typeof (Rigidbody), typeof (Collider));
 		gato.SendMessage ("OnControllerColliderHit", new ControllerColliderHit { collider = caja.GetComponent<Collider> (), moveDirection = new Vector3 (1, -0.2f, 0.5f) });
 		Assert.Equal (new Vector3 (2, 0, 1), caja.rigidbody.velocity);
 	}
@@ -180,8 +165,8 @@ public class JuegoTests
 	[Fact]
 	public void NoSeEmpujaUnCuerpoCinematicoNiDesdeArriba ()
 	{
-		GameObject gato = Con<PushObjects> ("Gato");
-		GameObject caja = Con<Rigidbody> ("Caja");
+		GameObject gato = new GameObject ("Gato", typeof (PushObjects));
+		GameObject caja = new GameObject ("Caja", typeof (Rigidbody));
 		Collider collider = caja.AddComponent<Collider> ();
 		caja.rigidbody.isKinematic = true;
 		gato.SendMessage ("OnControllerColliderHit", new ControllerColliderHit { collider = collider, moveDirection = new Vector3 (1, 0, 0) });
@@ -194,19 +179,18 @@ public class JuegoTests
 	public void ElMensajeAparecePorIdiomaYSeDesvanece ()
 	{
 		GameObject gato = Gato ();
-		GameObject panel = Con<GUITexture> ("Panel");
-		panel.AddComponent<MensajePantalla> ();
+		GameObject panel = new GameObject ("Panel", typeof (GUITexture), typeof (MensajePantalla));
 		MensajeObjeto zona = ZonaDeMensaje (gato, panel);
-		Frames (10);
+		Engine.Frame (10);
 		float alfa = panel.guiTexture.color.a;
 		Entrar (zona.gameObject, gato);
-		Frames (5);
+		Engine.Frame (5);
 		Assert.Same (zona.textura_en, panel.guiTexture.texture);
 		Assert.Single (new[] { zona.sonido1, zona.sonido2, zona.sonido3 }, s => s.audio.isPlaying);
 		Assert.True (panel.guiTexture.color.a > alfa);
 		alfa = panel.guiTexture.color.a;
 		Entrar (zona.gameObject, gato, "OnTriggerExit");
-		Frames (5);
+		Engine.Frame (5);
 		Assert.True (panel.guiTexture.color.a < alfa);
 	}
 
@@ -214,8 +198,8 @@ public class JuegoTests
 	public void OtroColliderNoMuestraMensajeNiTermina ()
 	{
 		GameObject gato = Gato ();
-		GameObject caja = Con<Collider> ("Caja");
-		GameObject panel = Con<GUITexture> ("Panel");
+		GameObject caja = new GameObject ("Caja", typeof (Collider));
+		GameObject panel = new GameObject ("Panel", typeof (GUITexture));
 		MensajeObjeto zona = ZonaDeMensaje (gato, panel);
 		Terminar fin = ZonaFinal (gato);
 		Texture imagen = fin.imagenFinal.guiTexture.texture;
@@ -236,12 +220,12 @@ public class JuegoTests
 	{
 		GameObject gato = Gato ();
 		AbrirPuertitaPosta puerta = new GameObject ("ZonaPuerta").AddComponent<AbrirPuertitaPosta> ();
-		puerta.puertitaParada = Con<Rigidbody> ("Puertita");
+		puerta.puertitaParada = new GameObject ("Puertita", typeof (Rigidbody));
 		puerta.puertitaParada.rigidbody.isKinematic = true;
-		puerta.sonido = Con<AudioSource> ("Golpe");
+		puerta.sonido = new GameObject ("Golpe", typeof (AudioSource));
 		SonidoLLuvia lluvia = new GameObject ("ZonaLluvia").AddComponent<SonidoLLuvia> ();
-		lluvia.lluvia = Con<AudioSource> ("Lluvia");
-		lluvia.rayos = Con<AudioSource> ("Rayos");
+		lluvia.lluvia = new GameObject ("Lluvia", typeof (AudioSource));
+		lluvia.rayos = new GameObject ("Rayos", typeof (AudioSource));
 		Entrar (puerta.gameObject, gato);
 		Assert.True (puerta.puertitaParada.rigidbody.isKinematic);
 		Assert.False (puerta.sonido.audio.isPlaying);
@@ -257,9 +241,9 @@ public class JuegoTests
 	public void LaTeleSeEnciendeAlEntrar ()
 	{
 		EncenderTV zona = new GameObject ("ZonaTV").AddComponent<EncenderTV> ();
-		zona.tele = Con<Renderer> ("Tele");
+		zona.tele = new GameObject ("Tele", typeof (Renderer));
 		zona.tele.renderer.sharedMaterials = new[] { new Material { name = "Pantalla" } };
-		zona.sonidoTV = Con<AudioSource> ("SonidoTV");
+		zona.sonidoTV = new GameObject ("SonidoTV", typeof (AudioSource));
 		zona.movText = new MovieTexture ();
 		Entrar (zona.gameObject, Gato ());
 		Assert.Same (zona.movText, zona.tele.renderer.material.mainTexture);
@@ -270,11 +254,11 @@ public class JuegoTests
 	[Fact]
 	public void LaParedDeVideoSeReproduceAlComenzar ()
 	{
-		GameObject pared = Con<Renderer> ("Pared");
+		GameObject pared = new GameObject ("Pared", typeof (Renderer));
 		pared.renderer.sharedMaterials = new[] { new Material { name = "Video" } };
 		TexturaVideo video = pared.AddComponent<TexturaVideo> ();
 		video.movText = new MovieTexture ();
-		Frames (1);
+		Engine.Frame ();
 		Assert.Same (video.movText, pared.renderer.material.mainTexture);
 		Assert.True (video.movText.isPlaying && video.movText.loop);
 	}
@@ -282,15 +266,15 @@ public class JuegoTests
 	[Fact]
 	public void LaLuzParpadeaYVuelveALos02Segundos ()
 	{
-		GameObject lampara = Con<Light> ("Lampara");
+		GameObject lampara = new GameObject ("Lampara", typeof (Light));
 		lampara.light.intensity = 0.8f;
 		lampara.AddComponent<ParpadearLuces> ();
 		int frames = 0;
 		while (lampara.light.intensity != 0 && frames++ < 5000)
-			Frames (1);
+			Engine.Frame ();
 		Assert.Equal (0, lampara.light.intensity);
 		for (frames = 0; lampara.light.intensity == 0 && frames < 100; frames++)
-			Frames (1);
+			Engine.Frame ();
 		Assert.InRange (frames, 12, 13);
 		Assert.Equal (0.8f, lampara.light.intensity);
 	}
@@ -309,13 +293,11 @@ public class JuegoTests
 	[Fact]
 	public void LaPCMuestraLaPantallaEnIngles ()
 	{
-		Texture original = new Texture ();
-		PC_en pc = Computadora (original);
-		Frames (1);
+		PC_en pc = Computadora (new Texture ());
+		Engine.Frame ();
 		Material[] materiales = pc.renderer.materials;
 		Assert.Same (pc.textura_en, materiales[1].mainTexture);
 		Assert.Null (materiales[0].mainTexture);
-		Assert.Same (original, pc.renderer.sharedMaterials[1].mainTexture);
 	}
 
 	[Fact]
@@ -323,21 +305,17 @@ public class JuegoTests
 	{
 		GameObject gato = Gato ();
 		Terminar fin = ZonaFinal (gato);
-		Frames (1);
-		Engine.Press (KeyCode.Escape);
-		Frames (1);
-		Engine.Release (KeyCode.Escape);
+		Engine.Frame ();
+		Tecla (KeyCode.Escape);
 		Assert.True (Application.isPlaying);
 		Entrar (fin.gameObject, gato);
-		Frames (290);
+		Engine.Frame (290);
 		Assert.True (fin.fondoNegro.guiTexture.color.a > 0.5f);
 		Assert.False (fin.imagenFinal.guiTexture.enabled);
-		Frames (20);
+		Engine.Frame (20);
 		Assert.True (fin.imagenFinal.guiTexture.enabled);
 		Assert.Same (fin.imagenFinal_en, fin.imagenFinal.guiTexture.texture);
-		Engine.Press (KeyCode.Escape);
-		Frames (1);
-		Engine.Release (KeyCode.Escape);
+		Tecla (KeyCode.Escape);
 		Assert.False (Application.isPlaying);
 	}
 
@@ -346,17 +324,17 @@ public class JuegoTests
 	{
 		PantallaDeIdioma ();
 		Engine.Click (960, 700);
-		Frames (1);
+		Engine.Frame ();
 		Assert.Equal ((0, "Menu"), (VariablesGlobales.idioma, Application.loadedLevelName));
 		Menu menu = PantallaDeMenu ();
 		GameObject gato = Gato ();
-		GameObject panel = Con<GUITexture> ("Panel");
+		GameObject panel = new GameObject ("Panel", typeof (GUITexture));
 		MensajeObjeto zona = ZonaDeMensaje (gato, panel);
 		Texture original = new Texture ();
 		PC_en pc = Computadora (original);
 		Terminar fin = ZonaFinal (gato);
 		Texture imagen = fin.imagenFinal.guiTexture.texture;
-		Frames (1);
+		Engine.Frame ();
 		Entrar (zona.gameObject, gato);
 		Entrar (fin.gameObject, gato);
 		Assert.Equal (("COMENZAR", "SALIR"), (menu.s1, menu.s3));

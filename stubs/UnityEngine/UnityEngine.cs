@@ -17,18 +17,22 @@ namespace UnityEngine
 	public class GameObject : Object
 	{
 		internal List<Component> components = new List<Component> ();
-		public GameObject (string name)
+		public GameObject (string name, params Type[] components)
 		{
 			this.name = name;
-			AddComponent<Transform> ();
+			AddComponent (typeof (Transform));
+			foreach (Type componentType in components)
+				AddComponent (componentType);
 			Engine.scene.Add (this);
 		}
-		public T AddComponent<T> () where T : Component, new()
+		public Component AddComponent (Type componentType)
 		{
-			T component = new T { gameObject = this };
+			Component component = (Component) Activator.CreateInstance (componentType);
+			component.gameObject = this;
 			components.Add (component);
 			return component;
 		}
+		public T AddComponent<T> () where T : Component { return (T) AddComponent (typeof (T)); }
 		public T GetComponent<T> () where T : Component { return components.OfType<T> ().FirstOrDefault (); }
 		public Transform transform => GetComponent<Transform> ();
 		public Rigidbody rigidbody => GetComponent<Rigidbody> ();
@@ -200,10 +204,12 @@ namespace UnityEngine
 				behaviour.StartCoroutine (routine);
 		}
 
-		// One frame: Start on behaviours new to the scene, Update then OnGUI on the enabled ones, then
+		// Runs frames: Start on behaviours new to the scene, Update then OnGUI on the enabled ones, then
 		// the coroutines move on by Time.deltaTime.
-		public static void Frame ()
+		public static void Frame (int count = 1)
 		{
+			for (; count > 1; count--)
+				Frame ();
 			Coroutine[] running = coroutines.ToArray ();
 			MonoBehaviour[] behaviours = scene.SelectMany (g => g.components).OfType<MonoBehaviour> ().ToArray ();
 			foreach (string methodName in new[] { "Start", "Update", "OnGUI" })
