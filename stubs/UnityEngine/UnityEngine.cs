@@ -216,7 +216,7 @@ namespace UnityEngine
 				foreach (MonoBehaviour behaviour in behaviours)
 					if (behaviour.enabled && (methodName != "Start" || !behaviour.started))
 					{
-						behaviour.started = true;
+						behaviour.started |= methodName == "Start";
 						Send (behaviour, methodName, null);
 					}
 			foreach (Coroutine coroutine in running)
