@@ -34,11 +34,11 @@ public class Terminar : MonoBehaviour
 			}
 			// Mostrar makes FondoNegro's OnGUI raise the fade each call.
 			fondoNegro.GetComponent<FondoNegro>().mostrar = true;			
+			var  pause = new WaitForSeconds(5);
+			yield return pause;
+			imagenFinal.guiTexture.enabled = true;
+			yaLlego = true;
 		}
-		var  pause = new WaitForSeconds(5);
-		yield return pause;
-		imagenFinal.guiTexture.enabled = true;
-		yaLlego = true;
 	}
     	public virtual void  Main (  )
     	{

@@ -210,6 +210,10 @@ public class JuegoTests
 		Assert.DoesNotContain (new[] { zona.sonido1, zona.sonido2, zona.sonido3 }, s => s.audio.isPlaying);
 		Assert.False (fin.fondoNegro.GetComponent<FondoNegro> ().mostrar);
 		Assert.Same (imagen, fin.imagenFinal.guiTexture.texture);
+		Engine.Frame (310);
+		Tecla (KeyCode.Escape);
+		Assert.False (fin.imagenFinal.guiTexture.enabled);
+		Assert.True (Application.isPlaying);
 		VariablesGlobales.mostrarLosMensaje = true;
 		Entrar (zona.gameObject, caja, "OnTriggerExit");
 		Assert.True (VariablesGlobales.mostrarLosMensaje);
