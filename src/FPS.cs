@@ -9,15 +9,15 @@ public class FPS : MonoBehaviour
 	private float timeleft;
 	public FPS (  )
 	{
-		updateInterval = (float) 0.5;
+		updateInterval = 0.5f;
 	}
 	public virtual void  Start (  )
 	{
 		// Without a GUIText the script disables itself, so Update never runs.
-		if (!((UnityEngine.Object) ((MonoBehaviour) this).guiText))
+		if (!guiText)
 		{
 			MonoBehaviour.print ( "FramesPerSecond needs a GUIText component!" );
-			((Behaviour) this).enabled = false;
+			enabled = false;
 			return;
 		}
 		timeleft = updateInterval;
@@ -29,11 +29,11 @@ public class FPS : MonoBehaviour
 		accum += Time.timeScale/Time.deltaTime;
 		++frames;
 		// Shows the average about every updateInterval seconds, then resets the sums.
-		if (timeleft <= (float) 0)
+		if (timeleft <= 0)
 		{
-			((MonoBehaviour) this).guiText.text = string.Empty + (accum/frames).ToString ( "f2" );
+			guiText.text = string.Empty + (accum/frames).ToString ( "f2" );
 			timeleft = updateInterval;
-			accum = (float) 0;
+			accum = 0;
 			frames = 0;
 		}
 	}

@@ -46,11 +46,11 @@ public class FondoNegro : MonoBehaviour
 		else{
 			if (fade>0) fade-=1;
 		}		
-		Color alpha = (((MonoBehaviour) this ).guiTexture).color;
+		Color alpha = guiTexture.color;
 		// Alpha reaches 1 at fade 500. Fade keeps counting to 1000, so fading out takes up to 1000
 		// calls.
 		alpha.a = fade/500;		
-		(((MonoBehaviour) this ).guiTexture).color = alpha;
+		guiTexture.color = alpha;
 	}
 	
     	public virtual void  Main (  )

@@ -38,10 +38,10 @@ public class MensajePantalla : MonoBehaviour
 		else{
 			if (fade>0) fade-=1;
 		}		
-		Color alpha = (((MonoBehaviour) this ).guiTexture).color;
+		Color alpha = guiTexture.color;
 		// Fade runs 0 to 500, so alpha goes 0 to 1 in steps of 1/500 per OnGUI call.
 		alpha.a = fade/500;
-		(((MonoBehaviour) this ).guiTexture).color = alpha;
+		guiTexture.color = alpha;
 	}
 
 	public virtual void  Main (  )

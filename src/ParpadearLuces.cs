@@ -19,7 +19,7 @@ public class ParpadearLuces : MonoBehaviour
 	}
 	public virtual IEnumerator  parpadear (  )
 	{
-        light.intensity = (float) 0;
+        light.intensity = 0;
         yield return new WaitForSeconds(0.2f);
 		light.intensity = intensidad;
 	}
