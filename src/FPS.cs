@@ -31,7 +31,7 @@ public class FPS : MonoBehaviour
 		// Shows the average about every updateInterval seconds, then resets the sums.
 		if (timeleft <= 0)
 		{
-			guiText.text = string.Empty + (accum/frames).ToString ( "f2" );
+			guiText.text = (accum/frames).ToString ( "f2" );
 			timeleft = updateInterval;
 			accum = 0;
 			frames = 0;

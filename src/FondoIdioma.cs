@@ -12,21 +12,17 @@ public class FondoIdioma : MonoBehaviour
     /// </summary>
     public virtual void Start ()
 	{
-        int x = 0;
 		Rect inset = guiTexture.pixelInset;
-		inset.x = x;
+		inset.x = 0;
 		guiTexture.pixelInset = inset;
-        int y = 0;
 		inset = guiTexture.pixelInset;
-		inset.y = y;
+		inset.y = 0;
 		guiTexture.pixelInset = inset;
-        int sw = Screen.width;
 		inset = guiTexture.pixelInset;
-		inset.width = sw;
+		inset.width = Screen.width;
 		guiTexture.pixelInset = inset;
-        int sh = Screen.height;
 		inset = guiTexture.pixelInset;
-		inset.height = sh;
+		inset.height = Screen.height;
 		guiTexture.pixelInset = inset;
 	}
 	

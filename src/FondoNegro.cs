@@ -10,25 +10,20 @@ public class FondoNegro : MonoBehaviour
     	/// </summary>
     	public virtual void Start ()
 	{
-		int x = - Screen.width / 2;
 		Rect inset = guiTexture.pixelInset;
-		inset.x = x;
+		inset.x = - Screen.width / 2;
 		guiTexture.pixelInset = inset;
-		int y = - Screen.height / 2;
 		inset = guiTexture.pixelInset;
-		inset.y = y;
+		inset.y = - Screen.height / 2;
 		guiTexture.pixelInset = inset;
-		int sw = Screen.width;
 		inset = guiTexture.pixelInset;
-		inset.width = sw;
+		inset.width = Screen.width;
 		guiTexture.pixelInset = inset;
-		int sh = Screen.height;
 		inset = guiTexture.pixelInset;
-		inset.height = sh;
+		inset.height = Screen.height;
 		guiTexture.pixelInset = inset;
-		int a = 0;
 		Color color = guiTexture.color;
-		color.a = a;
+		color.a = 0;
 		guiTexture.color = color;
 	}
 	public virtual void  Update (  )

@@ -14,21 +14,17 @@ public class MensajePantalla : MonoBehaviour
     public virtual void  Start (  )
 	{
 		// Centred on the object, full width and a third of the screen tall.
-		int x = - Screen.width / 2;
 		Rect inset = guiTexture.pixelInset;
-		inset.x = x;
+		inset.x = - Screen.width / 2;
 		guiTexture.pixelInset = inset;
-		int y = - (Screen.height / 2);
 		inset = guiTexture.pixelInset;
-		inset.y = y;
+		inset.y = - Screen.height / 2;
 		guiTexture.pixelInset = inset;
-		int sw = Screen.width;
 		inset = guiTexture.pixelInset;
-		inset.width = sw;
+		inset.width = Screen.width;
 		guiTexture.pixelInset = inset;
-		int sh = Screen.height / 3;
 		inset = guiTexture.pixelInset;
-		inset.height = sh;
+		inset.height = Screen.height / 3;
 		guiTexture.pixelInset = inset;
 	}	
 	public virtual void OnGUI(){

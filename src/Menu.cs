@@ -5,21 +5,17 @@ public class Menu : MonoBehaviour
 {
 	public virtual void Start ()
 	{
-		int x = 0;
 		Rect inset = guiTexture.pixelInset;
-		inset.x = x;
+		inset.x = 0;
 		guiTexture.pixelInset = inset;
-		int y = 0;
 		inset = guiTexture.pixelInset;
-		inset.y = y;
+		inset.y = 0;
 		guiTexture.pixelInset = inset;
-		int sw = Screen.width;
 		inset = guiTexture.pixelInset;
-		inset.width = sw;
+		inset.width = Screen.width;
 		guiTexture.pixelInset = inset;
-		int sh = Screen.height;
 		inset = guiTexture.pixelInset;
-		inset.height = sh;
+		inset.height = Screen.height;
 		guiTexture.pixelInset = inset;
 		// Labels follow the language picked in FondoIdioma; 0 is Spanish.
 		if (VariablesGlobales.idioma == 0){

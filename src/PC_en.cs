@@ -7,8 +7,7 @@ public class PC_en : MonoBehaviour
 	public virtual void  Start (  )
 	{
 		if (VariablesGlobales.idioma == 1){
-            		int i = 0;			
-			for (i = 0; i < renderer.materials.Length ; i++){
+			for (int i = 0; i < renderer.materials.Length ; i++){
 				Material o = renderer.materials[i];
 				// Materials read through renderer.materials carry the " (Instance)" suffix, so the
 				// match needs it.

@@ -34,8 +34,7 @@ public class Terminar : MonoBehaviour
 			}
 			// Mostrar makes FondoNegro's OnGUI raise the fade each call.
 			fondoNegro.GetComponent<FondoNegro>().mostrar = true;			
-			var  pause = new WaitForSeconds(5);
-			yield return pause;
+			yield return new WaitForSeconds(5);
 			imagenFinal.guiTexture.enabled = true;
 			yaLlego = true;
 		}
