@@ -103,7 +103,7 @@ public class JuegoTests
 		Menu menu = PantallaDeMenu ();
 		Engine.Frame ();
 		Assert.Equal (new Rect (0, 0, 1920, 1080), menu.guiTexture.pixelInset);
-		Assert.Equal (("START", "EXIT"), (menu.s1, menu.s3));
+		Assert.Equal (("START", "EXIT"), (menu.textoComenzar, menu.textoSalir));
 		Engine.Click (1000, 650);
 		Engine.Frame ();
 		Assert.False (Application.isPlaying);
@@ -341,7 +341,7 @@ public class JuegoTests
 		Engine.Frame ();
 		Entrar (zona.gameObject, gato);
 		Entrar (fin.gameObject, gato);
-		Assert.Equal (("COMENZAR", "SALIR"), (menu.s1, menu.s3));
+		Assert.Equal (("COMENZAR", "SALIR"), (menu.textoComenzar, menu.textoSalir));
 		Assert.Same (zona.textura, panel.guiTexture.texture);
 		Assert.Same (original, pc.renderer.materials[1].mainTexture);
 		Assert.Same (imagen, fin.imagenFinal.guiTexture.texture);
