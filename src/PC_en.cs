@@ -8,11 +8,11 @@ public class PC_en : MonoBehaviour
 	{
 		if (VariablesGlobales.idioma == 1){
 			for (int i = 0; i < renderer.materials.Length ; i++){
-				Material o = renderer.materials[i];
+				Material material = renderer.materials[i];
 				// Materials read through renderer.materials carry the " (Instance)" suffix, so the
 				// match needs it.
-				if (o.name == "VIstaScreenS (Instance)")
-					o.mainTexture = textura_en;
+				if (material.name == "VIstaScreenS (Instance)")
+					material.mainTexture = textura_en;
 			}	
 		}
 	}
