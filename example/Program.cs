@@ -123,6 +123,8 @@ static class Program
 		Mostrar ("message zone, out", $"alpha {alfa:F2} -> {panel.guiTexture.color.a:F2}");
 		entrar (tv.gameObject, "OnTriggerEnter");
 		Mostrar ("TV zone", $"TV shows \"{tv.tele.renderer.material.mainTexture.name}\" playing {tv.movText.isPlaying} looping {tv.movText.loop}, sound playing {tv.sonidoTV.audio.isPlaying}");
+		for (int i = 0; lampara.light.intensity == 0 && i < 600; i++)
+			Engine.Frame ();
 		float intensidad = lampara.light.intensity;
 		for (int i = 0; lampara.light.intensity != 0 && i < 6000; i++)
 			Engine.Frame ();
